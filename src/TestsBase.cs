@@ -130,16 +130,16 @@ namespace MDAUnitTests.Entities.Tests
         protected void AssertDiferentUniqueIdentifiers(UniqueIdentifiedBaseEntity ent1, UniqueIdentifiedBaseEntity ent2) {
             Assert.IsNotNull(ent1);
             Assert.IsNotNull(ent2);
-            Assert.IsNotNullOrEmpty(ent1.UniqueIdentifier);
-            Assert.IsNotNullOrEmpty(ent2.UniqueIdentifier);
+            Assert.That(ent1.UniqueIdentifier, Is.Not.Null.And.Not.Empty);
+            Assert.That(ent2.UniqueIdentifier, Is.Not.Null.And.Not.Empty);
             Assert.AreNotEqual(ent1.UniqueIdentifier, ent2.UniqueIdentifier);
         }
 
         protected void AssertEqualUniqueIdentifiers(UniqueIdentifiedBaseEntity ent1, UniqueIdentifiedBaseEntity ent2) {
             Assert.IsNotNull(ent1);
             Assert.IsNotNull(ent2);
-            Assert.IsNotNullOrEmpty(ent1.UniqueIdentifier);
-            Assert.IsNotNullOrEmpty(ent2.UniqueIdentifier);
+            Assert.That(ent1.UniqueIdentifier, Is.Not.Null.And.Not.Empty);
+            Assert.That(ent2.UniqueIdentifier, Is.Not.Null.And.Not.Empty);
             Assert.AreEqual(ent1.UniqueIdentifier, ent2.UniqueIdentifier);
         }
         #endregion for UniqueIdentifiedBaseEntity
