@@ -53,7 +53,7 @@ namespace MDAUnitTests.Entities.Tests.CloneTests
             Assert.IsNotNull(CloneEntity.CloneCompositionEntity2CompId);
             Assert.AreEqual(comp.Id, CloneEntity.CloneCompositionEntity2CompId);
 
-            CloneBaseEntity clone = CloneEntity.Clone(new EntityCloneConfiguration() { MarkAsNew = true, CleanParents = true }); ;
+            CloneBaseEntity clone = CloneEntity.Clone(new EntityCloneConfiguration() { MarkAsNew = true, CleanParents = true });
 
             Assert.IsNotNull(clone);
             Assert.AreEqual(CloneEntity.Name, clone.Name);
@@ -71,7 +71,7 @@ namespace MDAUnitTests.Entities.Tests.CloneTests
             Assert.IsNotNull(CloneEntity.CloneCompositionEntity3CompId);
             Assert.AreEqual(comp.Id, CloneEntity.CloneCompositionEntity3CompId);
 
-            CloneBaseEntity clone = CloneEntity.Clone(new EntityCloneConfiguration() { MarkAsNew = true, CleanParents = true }); ;
+            CloneBaseEntity clone = CloneEntity.Clone(new EntityCloneConfiguration() { MarkAsNew = true, CleanParents = true });
 
             Assert.IsNotNull(clone);
             Assert.AreEqual(CloneEntity.Name, clone.Name);

@@ -32,7 +32,7 @@ namespace MDAUnitTests.Entities.Tests.UniqueIdentifierTests
             UniqueIdentifiedEntity.Persist();
             // Changing Numb marks the entity as changed so the save in each test is a real update;
             // the post-update check then expects 7, not this incremented value.
-            UniqueIdentifiedEntity.Numb = (UniqueIdentifiedEntity.Numb + 1);
+            UniqueIdentifiedEntity.Numb = UniqueIdentifiedEntity.Numb + 1;
         }
 
         [Test]
