@@ -38,7 +38,7 @@ namespace MDAUnitTests.Entities.Tests
 			var sessInfo = new SessionInfo {ResponsibleUser = CommonSettings.SystemUserCode, LoggedCompanyCode = CommonSettings.SystemCompanyCode };
 			// The transaction object is not kept; teardown reaches it through
 			// BusinessTransaction.CurrentContext instead.
-			var tr = new BusinessTransaction(transName, appInfo, sessInfo, new ProcessInfo(), false);
+			new BusinessTransaction(transName, appInfo, sessInfo, new ProcessInfo(), false);
 			
 		}
 
