@@ -46,7 +46,7 @@ namespace MDAUnitTests.Entities.Tests.CloneTests {
         }
 
         [Test]
-        public void CloneWithoutParentTest03()
+        public void CloneTest03()
         {
             var ent1 = new CloneCompositionEntity3 {
                 Name = "Comp 1",
@@ -58,7 +58,7 @@ namespace MDAUnitTests.Entities.Tests.CloneTests {
         }
 
         [Test]
-        public void CloneWithoutParentTest04()
+        public void CloneTest04()
         {
             // Same check for a list composition that must hold at least one element, hence the
             // one-item list.
